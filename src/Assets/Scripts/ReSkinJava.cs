@@ -1,0 +1,24 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ReSkinJava : MonoBehaviour
+{
+    public string spriteSheetName;
+    public object[] subSprites;
+
+    public ReSkinJava()
+    {
+        spriteSheetName = "Girl1";
+    }
+
+    public virtual void LateUpdate()
+    {
+        subSprites = (object[])Resources.LoadAll("kid/Girl1", typeof(Sprite));
+        var spriteRenderer = (SpriteRenderer)GetComponentInChildren(typeof(SpriteRenderer));
+        var spriteName = spriteRenderer.sprite.name;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public partial class scoreText : MonoBehaviour
+{
+	private String _scoreStr;
+	public scoreText() => _scoreStr = String.Empty;
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+	    Text myText = null;
+	
+	    myText = (Text) this.GetComponent(typeof(Text));
+	    _scoreStr = mainGame.score.ToString();
+	    myText.text = "Score: " + _scoreStr;
+	}
+}
