@@ -15,6 +15,50 @@ public static class Scenes
 			Make("stageLoader").AddComponent<stageLoader>();
 			Texts();
 		});
+		Host.RegisterScene("beanstalk", () =>
+		{
+			Stage();
+			Make("beanstalk").AddComponent<beanstalkMain>();
+			Make("background").AddComponent<background>();
+			Make("kidShadow", 0, -4.2f).AddComponent<kidShadow>();
+			for (int i = 1; i <= 3; i++)
+			{
+				var ladder = Part(Make("ladder" + i, 1.75f * (i - 2), 0, "ladder"), true);
+				ladder.AddComponent<ladder>();
+				ladder.AddComponent<Renderer>();
+			}
+			var cloud = Part(Make("blackcloud", 0, 6.25f, "blackcloud"), true);
+			cloud.AddComponent<blackcloud>().cloudFloatSpeed = 0.02f;
+			cloud.AddComponent<AudioSource>();
+			cloud.AddComponent<Renderer>();
+			Part(Make("cloud", 0, 5, "cloud"), true);
+			Part(Make("powerup", 0, 2, "powerups"), true);
+		});
+	}
+
+	//what every stage has: the kid pair first, the game's state, texts and menus, and the ads
+	static void Stage()
+	{
+		KidPair();
+		var main = Make("mainGame");
+		main.AddComponent<mainGame>();
+		main.AddComponent<AudioSource>();
+		Texts();
+		Make("helpBeanstalkText");
+		Make("helpRoadText");
+		var help = Make("helpTreeText");
+		help.AddComponent<Text>();
+		help.AddComponent<helpTreeText>();
+		Make("helpBackImage");
+		Make("mouseXY");
+		Make("Ads").AddComponent<UnityAdsShow>();
+	}
+
+	//a Collider2D: a trigger, or solid
+	static GameObject Part(GameObject go, bool trigger)
+	{
+		go.AddComponent<Collider2D>().isTrigger = trigger;
+		return go;
 	}
 
 	static GameObject Make(string name, float x = 0, float y = 0, string tag = null)
@@ -51,6 +95,6 @@ public static class Scenes
 		go.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "Girl1" };
 		go.AddComponent<Animator>();
 		for (int i = 0; i < 3; i++) go.AddComponent<AudioSource>();
-		go.AddComponent<Collider2D>();
+		Part(go, false);
 	}
 }

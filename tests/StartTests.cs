@@ -54,7 +54,8 @@ public class StartTests
 		Load("stageloader");
 		Frames(49);
 		Assert.Equal("stageloader", Scene);
-		Assert.Contains("Scene 'beanstalk'", Log(() => Frames(1)));
+		Frames(1);
+		Assert.Equal("beanstalk", Scene);
 	}
 
 	[Fact]
