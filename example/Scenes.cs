@@ -34,6 +34,23 @@ public static class Scenes
 			Part(Make("cloud", 0, 5, "cloud"), true);
 			Part(Make("powerup", 0, 2, "powerups"), true);
 		});
+		Host.RegisterScene("road", () =>
+		{
+			Stage();
+			var road = Part(Make("road"), false);
+			road.AddComponent<roadMain>();
+			road.AddComponent<Renderer>();
+			foreach (var (name, x) in new[] { ("smiley", -1f), ("frowny", 1f) })
+			{
+				var face = Part(Make(name, x, 2, name), false);
+				face.AddComponent<smileys>();
+				face.AddComponent<AudioSource>();
+				face.AddComponent<Renderer>();
+			}
+			Part(Make("border", -2.6f, 0, "border"), false);
+			Part(Make("roadend", 0, 60, "roadend"), true);
+			Part(Make("powerup", 0, 4, "powerups"), true);
+		});
 	}
 
 	//what every stage has: the kid pair first, the game's state, texts and menus, and the ads

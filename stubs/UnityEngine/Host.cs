@@ -48,10 +48,9 @@ namespace UnityEngine
 			Input.keyUp = Input.keyReleased;
 			Input.keyReleased = null;
 			foreach (var d in doomed.ToArray()) if (Time.time >= d.time) { doomed.Remove(d); Object.Destroy(d.obj); }
-			var scripts = objects.SelectMany(o => o.components).ToArray();
-			foreach (var c in scripts) if (!c.started && Live(c)) { c.started = true; Send(c, "Start"); }
+			var scripts = StartScripts();
 			foreach (var (a, b) in contacts.ToArray()) Contact(a, b, "Stay");
-			foreach (var c in scripts) if (c.started && Live(c)) Send(c, "Update");
+			foreach (var c in scripts) if (Ready(c)) Send(c, "Update");
 			for (int i = 0; i < repeats.Count; i++)
 			{
 				var r = repeats[i];
@@ -59,16 +58,25 @@ namespace UnityEngine
 				repeats[i] = (r.script, r.method, r.time + r.repeat, r.repeat);
 				Send(r.script, r.method);
 			}
-			foreach (var c in scripts) if (c.started && Live(c)) Send(c, "LateUpdate");
+			foreach (var c in scripts) if (Ready(c)) Send(c, "LateUpdate");
 			Input.keyUp = null;
 			if (nextScene != null) LoadScene(nextScene);
 		}
 
-		//the mouse is released over obj at the world point x, y
+		//Start runs first in a frame: before its Update, its clicks and its contacts
+		static Component[] StartScripts()
+		{
+			var scripts = objects.SelectMany(o => o.components).ToArray();
+			foreach (var c in scripts) if (!c.started && Live(c)) { c.started = true; Send(c, "Start"); }
+			return scripts;
+		}
+
+		//the mouse is released over obj at the world point x, y, in the coming frame
 		public static void Click(GameObject obj, float x, float y)
 		{
+			StartScripts();
 			Input.mousePosition = new Vector3(x, y, 0);
-			foreach (var c in obj.components.ToArray()) if (Live(c)) Send(c, "OnMouseDown");
+			foreach (var c in obj.components.ToArray()) if (Ready(c)) Send(c, "OnMouseDown");
 		}
 
 		//the key is released: Input.GetKeyUp sees it in the next frame
@@ -76,6 +84,7 @@ namespace UnityEngine
 
 		public static void Touch(GameObject a, GameObject b)
 		{
+			StartScripts();
 			contacts.Add((a, b));
 			Contact(a, b, "Enter");
 		}
@@ -95,10 +104,12 @@ namespace UnityEngine
 				if (!objects.Contains(self) || !objects.Contains(other)) { contacts.Remove((a, b)); return; }
 				object arg = trigger ? collider : new Collision2D(other);
 				foreach (var c in self.components.ToArray())
-					if (Live(c)) Send(c, (trigger ? "OnTrigger" : "OnCollision") + phase + "2D", arg);
+					if (Ready(c)) Send(c, (trigger ? "OnTrigger" : "OnCollision") + phase + "2D", arg);
 			}
 		}
 
+		//clicks and contacts, like frames, reach only the scripts that have started
+		static bool Ready(Component c) => c.started && Live(c);
 		static bool Live(Component c) => c.gameObject.activeSelf && objects.Contains(c.gameObject) && c.gameObject.components.Contains(c);
 
 		internal static void Remove(GameObject obj) => objects.Remove(obj);
