@@ -51,6 +51,20 @@ public static class Scenes
 			Part(Make("roadend", 0, 60, "roadend"), true);
 			Part(Make("powerup", 0, 4, "powerups"), true);
 		});
+		Host.RegisterScene("tree", () =>
+		{
+			Stage();
+			var tree = Make("tree", 0, 3).AddComponent<treeMain>();
+			var crystal = Part(Make("crystal", 0, 30, "crystal"), true);
+			crystal.AddComponent<crystal>();
+			crystal.AddComponent<AudioSource>();
+			crystal.AddComponent<AudioSource>();
+			crystal.AddComponent<Renderer>();
+			tree._newGem = crystal.transform;
+			Part(Make("groundArea", 0, -3), false).AddComponent<groundArea>();
+			Part(Make("crystalcatcher", 0, -6, "crystalcatcher"), true);
+			Part(Make("bird", 2, 3, "Bird"), true);
+		});
 	}
 
 	//what every stage has: the kid pair first, the game's state, texts and menus, and the ads

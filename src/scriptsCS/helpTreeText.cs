@@ -29,7 +29,7 @@ public partial class helpTreeText : MonoBehaviour
 	    {
 		    _helpTreeTextStr = "You collected 1 crystal!";
 		
-		    if (treeMain._gemKidCaughtCount > 1)
+		    if (treeMain._gemKidCaughtCount != 1)
 		    {
 			    _helpTreeTextStr = ("You collected " + treeMain._gemKidCaughtCount) + " crystals!";
 		    }

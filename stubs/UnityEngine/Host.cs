@@ -20,8 +20,16 @@ namespace UnityEngine
 		//true once the game has called Application.Quit
 		public static bool quit { get; internal set; }
 
-		//the live objects of the active scene, in the order made
-		public static IReadOnlyList<GameObject> Objects => objects;
+		//the live objects of the active scene, in the order made, as the coming frame's input finds them:
+		//once the scripts that start in that frame have started
+		public static IReadOnlyList<GameObject> Objects
+		{
+			get
+			{
+				StartScripts();
+				return objects;
+			}
+		}
 
 		public static void RegisterScene(string name, Action build) => scenes[name] = (name, build);
 

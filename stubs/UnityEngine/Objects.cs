@@ -32,7 +32,7 @@ namespace UnityEngine
 				var copy = (Component)Activator.CreateInstance(part.GetType());
 				foreach (var field in part.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 					if (!field.IsDefined(typeof(NonSerializedAttribute), false)) field.SetValue(copy, field.GetValue(part));
-				if (copy is Renderer r) r.material = new Material { color = r.material.color };
+				if (copy is Renderer r) r.material = new Material();
 				clone.Add(copy);
 			}
 			foreach (var c in clone.components.ToArray()) Host.Send(c, "Awake");

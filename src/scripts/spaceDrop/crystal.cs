@@ -29,6 +29,7 @@ public class crystal : MonoBehaviour {
 		_audioGem = (AudioSource)sounds[0];
 		_audioGemCaught = (AudioSource)sounds[1];
 		if(Random.value < 0.2f && !mainGame.gemPinkPicked) GetComponent<Renderer>().material.color = Color.magenta;
+		_gemPink = GetComponent<Renderer>().material.color == Color.magenta;
 		float temp = 0;
 		Color color = GetComponent<Renderer>().material.color;
         color.a = temp;
@@ -46,7 +47,7 @@ public class crystal : MonoBehaviour {
 		Vector3 v_temp = transform.position;
 		v_temp.y = temp;
 		transform.position = v_temp;
-		if(GetComponent<Renderer>().material.color == Color.magenta){
+		if(_gemPink){
 			temp = transform.position.y + (mainGame.gemSpeed * 0.3f);
 			v_temp = transform.position;
 			v_temp.y = temp;

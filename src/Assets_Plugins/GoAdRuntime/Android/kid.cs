@@ -369,6 +369,7 @@ public class kid : MonoBehaviour
 			_onRoadEndDelay++;
 			if(_onRoadEndDelay >= 200 )
 			{
+				_onRoadEndDelay = 0;
 				Debug.Log("Loading beanstalk as next level");
 				stageLoader.nextStageName = "beanstalk";
 				kidStatus = "is cheering";
