@@ -74,7 +74,9 @@ public static class Program
 			var line = o.name + " [" + o.tag + "] at " + F(p.x) + ", " + F(p.y);
 			var r = o.GetComponent<Renderer>();
 			if (r != null) line += " colour " + Colour(r.material.color);
-			if (r is SpriteRenderer s) line += " sprite colour " + Colour(s.color);
+			if (r is SpriteRenderer s) line += " sprite " + s.sprite?.name + " colour " + Colour(s.color);
+			var sound = o.GetComponent<AudioSource>();
+			if (sound != null && sound.isPlaying && sound.clip != null) line += " playing \"" + sound.clip.name + "\"";
 			if (o.GetComponent<Text>() is Text t) line += " text \"" + t.text.Replace("\n", "\\n") + "\"";
 			Console.WriteLine(line);
 		}

@@ -16,6 +16,8 @@ public class ReSkinJava : MonoBehaviour
         subSprites = (object[])Resources.LoadAll("kid/Girl1", typeof(Sprite));
         var spriteRenderer = (SpriteRenderer)GetComponentInChildren(typeof(SpriteRenderer));
         var spriteName = spriteRenderer.sprite.name;
+        foreach (Sprite subSprite in subSprites)
+            if (subSprite.name == spriteName) spriteRenderer.sprite = subSprite;
     }
 
     public virtual void Main()
