@@ -82,7 +82,9 @@ public static class Scenes
 		help.AddComponent<helpTreeText>();
 		Make("helpBackImage");
 		Make("mouseXY");
-		Make("Ads").AddComponent<UnityAdsShow>();
+		var ads = Make("Ads");
+		ads.AddComponent<UnityAdsShow>();
+		ads.AddComponent<InterstitialAds>();
 	}
 
 	//a Collider2D: a trigger, or solid

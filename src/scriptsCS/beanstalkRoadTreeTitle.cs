@@ -11,7 +11,7 @@ public partial class titleMain : MonoBehaviour
 		//gemma
 		PlayerPrefs.SetInt("deathCount",0);
 		//millie
-		PlayerPrefs.SetInt("UnityDeadCount",0);
+		PlayerPrefs.SetInt("UnityDeathCount",0);
 	}
 	
 	public virtual void Update()
