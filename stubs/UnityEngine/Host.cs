@@ -118,7 +118,7 @@ namespace UnityEngine
 
 		//clicks and contacts, like frames, reach only the scripts that have started
 		static bool Ready(Component c) => c.started && Live(c);
-		static bool Live(Component c) => c.gameObject.activeSelf && objects.Contains(c.gameObject) && c.gameObject.components.Contains(c);
+		static bool Live(Component c) => c.gameObject.activeSelf && objects.Contains(c.gameObject);
 
 		internal static void Remove(GameObject obj) => objects.Remove(obj);
 		internal static void Doom(Object obj, float time) => doomed.Add((obj, time));
