@@ -14,9 +14,10 @@ public class BeanstalkTests
 	}
 
 	[Fact]
-	public void Stage_setup_pauses_sets_the_speeds_and_shows_the_help_until_the_first_click()
+	public void Stage_setup_goes_full_screen_pauses_sets_the_speeds_and_shows_the_help_until_the_first_click()
 	{
 		Load("beanstalk");
+		Assert.True(Screen.fullScreen);
 		Assert.True(mainGame.gamePause);
 		Assert.Equal((-0.013f, -0.013f, -0.02f), (mainGame.beanstalkSpeed, mainGame.roadSpeed, mainGame.gemSpeed));
 		Assert.False(Find("helpBeanstalkText").activeSelf);
@@ -28,6 +29,8 @@ public class BeanstalkTests
 		Frames(1);
 		Assert.False(mainGame.gamePause);
 		Assert.False(Find("helpBeanstalkText").activeSelf || Find("helpBackImage").activeSelf);
+		Load("beanstalk");
+		Assert.True(Screen.fullScreen);
 	}
 
 	[Fact]

@@ -18,7 +18,7 @@ public class ResourcesTests
 	}
 
 	[Fact]
-	public void The_kid_wears_the_sheets_sprite_of_the_same_name_and_keeps_one_the_sheet_lacks()
+	public void The_kid_wears_its_sheets_sprite_of_the_same_name_and_keeps_one_the_sheet_lacks()
 	{
 		Load("beanstalk");
 		var sprites = GameObject.Find("kid").GetComponent<SpriteRenderer>();
@@ -30,5 +30,9 @@ public class ResourcesTests
 		sprites.sprite = other;
 		Frames(1);
 		Assert.Same(other, sprites.sprite);
+		sprites.sprite = new Sprite { name = "Girl1" };
+		GameObject.Find("kid").GetComponent<ReSkinJava>().spriteSheetName = "Girl2";
+		Frames(1);
+		Assert.NotSame(sheet[0], sprites.sprite);
 	}
 }

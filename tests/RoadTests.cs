@@ -60,8 +60,12 @@ public class RoadTests
 	}
 
 	[Fact]
-	public void Smileys_drift_pulse_and_turn_back_at_the_border()
+	public void Smileys_drift_either_way_pulse_and_turn_back_at_the_border()
 	{
+		Load("road", 1, "road");
+		UnityEngine.Random.InitState(3);
+		Frames(2);
+		Assert.True(Find("smiley").transform.position.x < -1);
 		Start();
 		var smiley = Find("smiley");
 		var scale = smiley.transform.localScale.y;

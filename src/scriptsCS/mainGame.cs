@@ -74,7 +74,7 @@ public partial class mainGame : MonoBehaviour
 	    Debug.Log("Screen width = " + Screen.width);
 	    
 	    //Maximizes Game Screen
-	    Screen.fullScreen = ! Screen.fullScreen;
+	    Screen.fullScreen = true;
 
 	    //Pause game upon starting
 		mainGame.gemPinkPicked = false;

@@ -39,6 +39,8 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float fixedDeltaTime { get; } = 0.02f;
+		//the last frame's length: one fixed step here
+		public static float deltaTime => fixedDeltaTime;
 		//grows by fixedDeltaTime each frame
 		public static float time { get; internal set; }
 	}

@@ -35,7 +35,7 @@ public class smileys : MonoBehaviour {
 		_smileyXDir = -0.01f;
 		if(Random.value < 0.5f) _smileyXDir = 0.01f;
 		_smileyXDir += Random.value * 0.01f;
-		if(_smileyXDir < 0.005f) _smileyXDir = 0.005f; //introducing lower limit to X Speed
+		if(Mathf.Abs(_smileyXDir) < 0.005f) _smileyXDir = _smileyXDir < 0 ? -0.005f : 0.005f; //introducing lower limit to X Speed
 		
 		sounds = GetComponents(typeof(AudioSource));
 		_audioPop = (AudioSource)sounds[0];

@@ -118,7 +118,7 @@ public class kid : MonoBehaviour
 			timer = 0;
 		if(timer > 0)
 		{
-			timer -= Time.fixedDeltaTime;
+			timer -= Time.deltaTime;
 			//transparency
 			if(aColor > 0)
 				aColor = Mathf.Lerp(aColor,0f,1);
