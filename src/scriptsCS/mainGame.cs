@@ -186,8 +186,6 @@ public partial class mainGame : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool showMenus = true;
-		
 		if (Input.GetKeyUp(KeyCode.Escape)) //MAIN MENU
 		{
 			mainGame.beanstalkSpeed = 0;
@@ -200,7 +198,7 @@ public partial class mainGame : MonoBehaviour
     	    Application.LoadLevel("titlescreen");
 		}
 		
-		if (mainGame.removeMenus == showMenus)
+		if (mainGame.removeMenus)
 		{
 		    mainGame._menuLevelText.SetActive(false);
 		    mainGame._menuHelpRoadText.SetActive(false);
@@ -226,7 +224,7 @@ public partial class mainGame : MonoBehaviour
 		}
 	
 		//timer for reload level counts
-		if (mainGame._reloadLevel == showMenus)
+		if (mainGame._reloadLevel)
 		{
 			mainGame._reloadLevelCount++;
 			if(mainGame._reloadLevelCount == 100) 

@@ -43,12 +43,11 @@ public class smileys : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		var dooit = true;
 		var temp = transform.position.x + _smileyXDir;
 		Vector3 v_temp = transform.position;
 		v_temp.x = temp;
 		transform.position = v_temp;
-		if(_smileyPop == dooit){
+		if(_smileyPop){
 			temp = transform.localScale.x + 0.01f;
 			v_temp = transform.localScale;
 			v_temp.x = temp;

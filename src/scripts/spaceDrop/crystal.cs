@@ -41,7 +41,6 @@ public class crystal : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		var dooit = true;
 		if(mainGame.gamePause == true) return;
 		var temp = transform.position.y + (mainGame.gemSpeed + Random.Range(-0.03f , -0.01f));
 		Vector3 v_temp = transform.position;
@@ -67,7 +66,7 @@ public class crystal : MonoBehaviour {
 				GetComponent<Renderer>().material.color = color;
 			}
 			if(GetComponent<Renderer>().material.color.a == 0.01f) _audioGem.Play();
-			if(_gemCaught == dooit){
+			if(_gemCaught){
 				_gemKillCounter ++;
 				if(_gemKillCounter == 10){
 					mainGame.score += 10;

@@ -32,11 +32,10 @@ public class groundArea : MonoBehaviour {
 	}
 	
 	public virtual void OnMouseDown (){ 
-		var doit = true;
 		if(kid.kidStatus == "didn't catch all the gems" || kid.kidStatus == "caught all the gems") return;
 		Debug.Log("---------------------------------\n");
 		Debug.Log("Clicked on ground area");
-		if(mainGame.gamePause == doit){
+		if(mainGame.gamePause){
 			mainGame.gamePause = false;
 			Debug.Log("Game unPaused \n");	
 			mainGame.removeMenus = true;
