@@ -15,13 +15,11 @@ public partial class helpTreeText : MonoBehaviour
 	
 	public virtual void Update()
 	{
-	    Text myText = null;
-	
-	    myText = (Text) this.GetComponent(typeof(Text));
+	    Text myText = GetComponent<Text>();
 	
 	    if ((mainGame.level != 1) && (kid.kidStatus != "is cheering"))
 	    {
-		    _helpTreeTextStr = ("Collect " + treeMain._gemCount) + " crystals!";
+		    _helpTreeTextStr = "Collect " + treeMain._gemCount + " crystals!";
 		    myText.text = _helpTreeTextStr;
 	    }
 	
@@ -31,7 +29,7 @@ public partial class helpTreeText : MonoBehaviour
 		
 		    if (treeMain._gemKidCaughtCount != 1)
 		    {
-			    _helpTreeTextStr = ("You collected " + treeMain._gemKidCaughtCount) + " crystals!";
+			    _helpTreeTextStr = "You collected " + treeMain._gemKidCaughtCount + " crystals!";
 		    }
 		
 		    myText.text = _helpTreeTextStr;

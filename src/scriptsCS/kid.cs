@@ -63,9 +63,9 @@ public class kid : MonoBehaviour
 	public void Start() 
 	{
 		godMode = false;
-		SPrenderer = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+		SPrenderer = GetComponent<SpriteRenderer>();
 		aColor = 1;
-		SPrenderer.color = new Color(SPrenderer.color.r,SPrenderer.color.g, SPrenderer.color.b,(aColor=1));
+		SPrenderer.color = new Color(SPrenderer.color.r,SPrenderer.color.g, SPrenderer.color.b,aColor);
 		if(PlayerPrefs.GetInt("deathCount") == 0) PlayerPrefs.SetInt("deathCount", 3); 
 		else deathCount = PlayerPrefs.GetInt("deathCount");
 		if(PlayerPrefs.GetInt("UnityDeathCount") == 0) PlayerPrefs.SetInt("UnityDeathCount", 5);
@@ -90,7 +90,7 @@ public class kid : MonoBehaviour
 		Debug.Log("KidClimbSpeed = " + kidClimbSpeed);
 		Debug.Log("KidStatus = " + kidStatus);
 		
-		_kidAnim = GetComponent(typeof(Animator)) as Animator;
+		_kidAnim = GetComponent<Animator>();
 		
 		_kidAnim.SetBool("kidIsCheering", false);
 		_kidAnim.SetBool("kidIsClimbing", false);

@@ -15,10 +15,8 @@ public partial class levelText : MonoBehaviour
 	
 	public virtual void Update()
 	{
-	    Text myText = null;
-	
-	    myText = (Text) this.GetComponent(typeof(Text));
-			_levelNameStr = mainGame.levelName.ToString();
+	    Text myText = GetComponent<Text>();
+			_levelNameStr = mainGame.levelName;
 	    	myText.text = _levelNameStr;
 	}
 }

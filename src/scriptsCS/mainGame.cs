@@ -81,7 +81,7 @@ public partial class mainGame : MonoBehaviour
 		mainGame.gamePause = true;
 		Debug.Log("Game Paused \n");
 		
-		Debug.Log((("level * .1 = " + (mainGame.level * 0.1f))));
+		Debug.Log("level * .1 = " + (mainGame.level * 0.1f));
 	
 	    Debug.Log("Level " + mainGame.level);
 	

@@ -14,9 +14,7 @@ public partial class scoreText : MonoBehaviour
 	
 	public virtual void Update()
 	{
-	    Text myText = null;
-	
-	    myText = (Text) this.GetComponent(typeof(Text));
+	    Text myText = GetComponent<Text>();
 	    _scoreStr = mainGame.score.ToString();
 	    myText.text = "Score: " + _scoreStr;
 	}

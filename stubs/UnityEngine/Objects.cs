@@ -84,11 +84,10 @@ namespace UnityEngine
 		public string tag => gameObject.tag;
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public Component[] GetComponents(Type type) => gameObject.components.Where(type.IsInstanceOfType).ToArray();
 		public T[] GetComponents<T>() => gameObject.components.OfType<T>().ToArray();
 		//no hierarchy here: the children are the object itself
-		public Component GetComponentInChildren(Type type) => GetComponent(type);
+		public Component GetComponentInChildren(Type type) => gameObject.GetComponent(type);
 	}
 
 	public class MonoBehaviour : Component

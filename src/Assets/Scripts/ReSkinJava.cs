@@ -13,7 +13,7 @@ public class ReSkinJava : MonoBehaviour
 
     public virtual void LateUpdate()
     {
-        subSprites = (object[])Resources.LoadAll("kid/" + spriteSheetName, typeof(Sprite));
+        subSprites = Resources.LoadAll("kid/" + spriteSheetName, typeof(Sprite));
         var spriteRenderer = (SpriteRenderer)GetComponentInChildren(typeof(SpriteRenderer));
         var spriteName = spriteRenderer.sprite.name;
         foreach (Sprite subSprite in subSprites)

@@ -29,9 +29,7 @@ public virtual void Update(){
 	if(nextStageDelay == 25){
 		kid.kidStatus = "is on hold...";
 		Debug.Log("nextStageName = " + nextStageName + " \n");
-		string levelCounter = "";
-		levelCounter = mainGame.level.ToString();
-		mainGame.levelName = "Level " + levelCounter;
+		mainGame.levelName = "Level " + mainGame.level;
 	}
 	if(nextStageDelay == 50){
 		nextStageDelay = 0;
