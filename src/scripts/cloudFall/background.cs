@@ -11,9 +11,8 @@ public class background : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () { 
 		if(mainGame.gamePause == true) return;
-		var temp = transform.position.y + mainGame.beanstalkSpeed/4;
 		Vector3 v_temp = transform.position;
-		v_temp.y = temp;
+		v_temp.y = transform.position.y + mainGame.beanstalkSpeed/4;
 		transform.position = v_temp;
 	}
 	public virtual void Main (){}

@@ -14,9 +14,8 @@ public class beanstalkMain : MonoBehaviour {
 		if(	transform.position.y <= -68.0f) {
 			mainGame.beanstalkSpeed = 0;
 		}
-		float temp = transform.position.y + mainGame.beanstalkSpeed;
 		Vector3 v_temp = transform.position;
-		v_temp.y = temp;
+		v_temp.y = transform.position.y + mainGame.beanstalkSpeed;
 		transform.position = v_temp;
 	}
 	public virtual void Main (){}

@@ -22,13 +22,11 @@ public class blackcloud : MonoBehaviour {
 	}
 	public virtual void Start () {
 		Component[] sounds;
-		float temp = 0.5f;
 		Vector3 v_temp = transform.localScale;
-		v_temp.y = temp;
+		v_temp.y = 0.5f;
 		transform.localScale = v_temp;
-		temp = 0.5f;
 		v_temp = transform.localScale;
-		v_temp.x = temp;
+		v_temp.x = 0.5f;
 		transform.localScale = v_temp;
 		sounds = GetComponents(typeof(AudioSource));
 		_audioCloudSFX = (AudioSource)sounds[0];
@@ -54,28 +52,24 @@ public class blackcloud : MonoBehaviour {
 		}
 		var rand = Random.value;
 		_audioCloudSFX.volume =  _audioCloudSFX.volume - 0.002f;
-		var temp = transform.localScale.y + cloudScaleCounter;
 		Vector3 v_temp = transform.localScale;
-		v_temp.y = temp;
+		v_temp.y = transform.localScale.y + cloudScaleCounter;
 		transform.localScale = v_temp;	
-		temp = transform.localScale.x + cloudScaleCounter;
 		v_temp = transform.localScale;
-		v_temp.x = temp;
+		v_temp.x = transform.localScale.x + cloudScaleCounter;
 		transform.localScale = v_temp;
 		
 		if(transform.localScale.y >= cloudScaleMax || transform.localScale.y <= cloudScaleMin) cloudScaleCounter = -cloudScaleCounter;
 
-		var y = transform.position.y - cloudFloatSpeed;
 		position = transform.position;
-		position.y = y;
+		position.y = transform.position.y - cloudFloatSpeed;
 		transform.position = position;
 		if( transform.position.y < -6.0f){
 			cloudDelay --;
 			if(cloudDelay < 1) {
 			
-				var x = 0;
 				position = transform.position;
-				position.x = x;
+				position.x = 0;
 				transform.position = position;
 				if(rand <= 0.33f) {
 					position = transform.position;

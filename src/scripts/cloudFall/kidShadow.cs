@@ -17,13 +17,11 @@ public class kidShadow : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		float x = _kid.transform.position.x;
 		Vector3 v_temp = transform.position;
-		v_temp.x = x;
+		v_temp.x = _kid.transform.position.x;
 		transform.position = v_temp;
-		var y = _kid.transform.position.y - 1.2f; 
 		v_temp = transform.position;
-		v_temp.y = y;
+		v_temp.y = _kid.transform.position.y - 1.2f;
 		transform.position = v_temp;
 	}
 	public virtual void Main (){}

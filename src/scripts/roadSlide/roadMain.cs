@@ -24,13 +24,11 @@ public class roadMain : MonoBehaviour {
 	_menuLevelText = GameObject.Find("levelText");
 	_menuScoreText = GameObject.Find("scoreText");
 
-	float x = _kid.transform.position.x;
 	Vector3 v_temp = _mouseXY.transform.position;
-	v_temp.x = x;
+	v_temp.x = _kid.transform.position.x;
 	_mouseXY.transform.position = v_temp;
-	var y = _kid.transform.position.y; 
 	v_temp = _mouseXY.transform.position;
-	v_temp.y = y;
+	v_temp.y = _kid.transform.position.y;
 	_mouseXY.transform.position = v_temp;
 
 	}
@@ -46,13 +44,11 @@ public class roadMain : MonoBehaviour {
 
 		Vector2 vec = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-		float x = vec.x;
 		Vector3 v_temp = _mouseXY.transform.position;
-		v_temp.x = x;
+		v_temp.x = vec.x;
 		_mouseXY.transform.position = v_temp;
-		var y = vec.y + 1.2f; //making preview box slightly higher than where the click was...
 		v_temp = _mouseXY.transform.position;
-		v_temp.y = y;
+		v_temp.y = vec.y + 1.2f; //making preview box slightly higher than where the click was...
 		_mouseXY.transform.position = v_temp; 
 		kid.kidStatus = "is walking on road";
 		Debug.Log("Kid " + kid.kidStatus);
@@ -64,9 +60,8 @@ public class roadMain : MonoBehaviour {
 		if( transform.position.y <= -71.0f){
 			mainGame.roadSpeed = 0;
 		}
-		float temp = transform.position.y + mainGame.roadSpeed;
 		Vector3 v_temp = transform.position;
-		v_temp.y = temp;
+		v_temp.y = transform.position.y + mainGame.roadSpeed;
 		transform.position = v_temp;
 	}
 	public virtual void Main (){}

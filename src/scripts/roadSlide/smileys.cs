@@ -24,13 +24,11 @@ public class smileys : MonoBehaviour {
 		_smileyMinSize = (0.5f + mainGame.level * 0.15f) - 0.1f;
 		
 		Component[] sounds;
-		var temp = Random.Range(_smileyMaxSize, _smileyMinSize);
 		Vector3 v_temp = transform.localScale;
-		v_temp.x = temp;
+		v_temp.x = Random.Range(_smileyMaxSize, _smileyMinSize);
 		transform.localScale = v_temp;	
-		temp = transform.localScale.x;
 		v_temp = transform.localScale;
-		v_temp.y = temp;
+		v_temp.y = transform.localScale.x;
 		transform.localScale = v_temp;	
 		_smileyXDir = -0.01f;
 		if(Random.value < 0.5f) _smileyXDir = 0.01f;
@@ -43,33 +41,27 @@ public class smileys : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		var temp = transform.position.x + _smileyXDir;
 		Vector3 v_temp = transform.position;
-		v_temp.x = temp;
+		v_temp.x = transform.position.x + _smileyXDir;
 		transform.position = v_temp;
 		if(_smileyPop){
-			temp = transform.localScale.x + 0.01f;
 			v_temp = transform.localScale;
-			v_temp.x = temp;
+			v_temp.x = transform.localScale.x + 0.01f;
 			transform.localScale = v_temp;	
-			temp = transform.localScale.y + 0.01f;
 			v_temp = transform.localScale;
-			v_temp.y = temp;
+			v_temp.y = transform.localScale.y + 0.01f;
 			transform.localScale = v_temp;
 		}else{
 			if(transform.localScale.y >= _smileyMaxSize || transform.localScale.y <= _smileyMinSize) _smileySize = -_smileySize;
-			temp = transform.localScale.x + _smileySize;
 			v_temp = transform.localScale;
-			v_temp.x = temp;
+			v_temp.x = transform.localScale.x + _smileySize;
 			transform.localScale = v_temp;	
-			temp = transform.localScale.y + _smileySize;
 			v_temp = transform.localScale;
-			v_temp.y = temp;
+			v_temp.y = transform.localScale.y + _smileySize;
 			transform.localScale = v_temp;
 			if(GetComponent<Renderer>().material.color.a >= 1 || GetComponent<Renderer>().material.color.a <= 0.75f) _smileyAlpha = -_smileyAlpha;
-			temp = GetComponent<Renderer>().material.color.a + _smileyAlpha;
 			Color _color = GetComponent<Renderer>().material.color;
-			_color.a = temp;
+			_color.a = GetComponent<Renderer>().material.color.a + _smileyAlpha;
 			GetComponent<Renderer>().material.color = _color;
 		}
 	}
@@ -113,9 +105,8 @@ public class smileys : MonoBehaviour {
 		
 		if(other.gameObject.tag == "border"){
 			_smileyXDir = -_smileyXDir;
-			var temp = transform.position.x + _smileyXDir;
 			Vector3 v_temp = transform.position;
-			v_temp.x = temp;
+			v_temp.x = transform.position.x + _smileyXDir;
 			transform.position = v_temp;
 		}
 		
@@ -131,9 +122,8 @@ public class smileys : MonoBehaviour {
 	public virtual void OnTriggerEnter2D (Collider2D other){
 		if(other.gameObject.tag == "boarder"){
 			_smileyXDir = -_smileyXDir;
-			var temp = transform.position.x + _smileyXDir;
 			Vector3 v_temp = transform.position;
-			v_temp.x = temp;
+			v_temp.x = transform.position.x + _smileyXDir;
 			transform.position = v_temp;
 		}
 		

@@ -30,9 +30,8 @@ public class crystal : MonoBehaviour {
 		_audioGemCaught = (AudioSource)sounds[1];
 		if(Random.value < 0.2f && !mainGame.gemPinkPicked) GetComponent<Renderer>().material.color = Color.magenta;
 		_gemPink = GetComponent<Renderer>().material.color == Color.magenta;
-		float temp = 0;
 		Color color = GetComponent<Renderer>().material.color;
-        color.a = temp;
+        color.a = 0;
 		GetComponent<Renderer>().material.color = color;
 		_gemRotateDir = Random.Range(0.5f, 0.1f);
 		if(Random.value < 0.5f) _gemRotateDir = -_gemRotateDir;
@@ -42,27 +41,23 @@ public class crystal : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		if(mainGame.gamePause == true) return;
-		var temp = transform.position.y + (mainGame.gemSpeed + Random.Range(-0.03f , -0.01f));
 		Vector3 v_temp = transform.position;
-		v_temp.y = temp;
+		v_temp.y = transform.position.y + (mainGame.gemSpeed + Random.Range(-0.03f , -0.01f));
 		transform.position = v_temp;
 		if(_gemPink){
-			temp = transform.position.y + (mainGame.gemSpeed * 0.3f);
 			v_temp = transform.position;
-			v_temp.y = temp;
+			v_temp.y = transform.position.y + (mainGame.gemSpeed * 0.3f);
 			transform.position = v_temp;
 		}
 	    if(transform.position.y < 4.5f && transform.position.y > -7)
 		{
 			
-			temp = transform.localEulerAngles.z + _gemRotateDir;
 			v_temp = transform.localEulerAngles;
-			v_temp.z = temp;
+			v_temp.z = transform.localEulerAngles.z + _gemRotateDir;
 			transform.localEulerAngles = v_temp;
 			if(GetComponent<Renderer>().material.color.a < 1){
-				temp = GetComponent<Renderer>().material.color.a + 0.005f;
 				Color color = GetComponent<Renderer>().material.color;
-				color.a = temp;
+				color.a = GetComponent<Renderer>().material.color.a + 0.005f;
 				GetComponent<Renderer>().material.color = color;
 			}
 			if(GetComponent<Renderer>().material.color.a == 0.01f) _audioGem.Play();
@@ -70,9 +65,8 @@ public class crystal : MonoBehaviour {
 				_gemKillCounter ++;
 				if(_gemKillCounter == 10){
 					mainGame.score += 10;
-					float y = -7.0f; // out of sight
 					v_temp = transform.position;
-					v_temp.y = y;
+					v_temp.y = -7.0f; // out of sight
 					transform.position = v_temp;
 					_gemCaught = false;
 					_gemKillCounter = 0;

@@ -16,13 +16,11 @@ public class groundArea : MonoBehaviour {
 	_kid = GameObject.Find("kid");
 	_mouseXY = GameObject.Find("mouseXY");
 
-	float x = _kid.transform.position.x;
 	Vector3 v_temp = _mouseXY.transform.position;
-	v_temp.x = x;
+	v_temp.x = _kid.transform.position.x;
 	_mouseXY.transform.position = v_temp;
-	var y = _kid.transform.position.y; 
 	v_temp = _mouseXY.transform.position;
-	v_temp.y = y;
+	v_temp.y = _kid.transform.position.y;
 	_mouseXY.transform.position = v_temp;
 }
 	
@@ -43,13 +41,11 @@ public class groundArea : MonoBehaviour {
 
 		Vector2 vec = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-		float x = vec.x;
 		Vector3 v_temp = _mouseXY.transform.position;
-		v_temp.x = x;
+		v_temp.x = vec.x;
 		_mouseXY.transform.position = v_temp;
-		var y = vec.y + 1.2f; //making preview box slightly higher than where the click was...
 		v_temp = _mouseXY.transform.position;
-		v_temp.y = y;
+		v_temp.y = vec.y + 1.2f; //making preview box slightly higher than where the click was...
 		_mouseXY.transform.position = v_temp;
 	      if(kid._onCatchDelay == 0) {
 				kid.kidStatus = "is walking under tree";
