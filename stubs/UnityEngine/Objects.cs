@@ -87,7 +87,7 @@ namespace UnityEngine
 		public Component[] GetComponents(Type type) => gameObject.components.Where(type.IsInstanceOfType).ToArray();
 		public T[] GetComponents<T>() => gameObject.components.OfType<T>().ToArray();
 		//no hierarchy here: the children are the object itself
-		public Component GetComponentInChildren(Type type) => gameObject.GetComponent(type);
+		public T GetComponentInChildren<T>() => GetComponent<T>();
 	}
 
 	public class MonoBehaviour : Component

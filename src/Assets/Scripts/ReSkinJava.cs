@@ -14,7 +14,7 @@ public class ReSkinJava : MonoBehaviour
     public virtual void LateUpdate()
     {
         subSprites = Resources.LoadAll("kid/" + spriteSheetName, typeof(Sprite));
-        var spriteRenderer = (SpriteRenderer)GetComponentInChildren(typeof(SpriteRenderer));
+        var spriteRenderer = GetComponentInChildren<SpriteRenderer>();
         var spriteName = spriteRenderer.sprite.name;
         foreach (Sprite subSprite in subSprites)
             if (subSprite.name == spriteName) spriteRenderer.sprite = subSprite;
