@@ -21,7 +21,7 @@ public class smileys : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		_smileyMaxSize = 0.5f + mainGame.level * 0.15f;
-		_smileyMinSize = (0.5f + mainGame.level * 0.15f) - 0.1f;
+		_smileyMinSize = _smileyMaxSize - 0.1f;
 		
 		Component[] sounds;
 		Vector3 v_temp = transform.localScale;
